@@ -4,6 +4,13 @@ namespace AtlasServerLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [CoClass(typeof(AtlasMobileIdentClass))]
+    [Guid("09002195-53AB-47A7-84D9-C6246C5C08E8")]
+    [ComImport]
+    public interface AtlasMobileIdent : IAtlasMobileIdent
+    {
+    }
+
     /// <summary>
     /// Creatable COM class; each call is forwarded by the runtime to the native object through the
     /// listed interfaces.

@@ -4,6 +4,13 @@ namespace AtlasServerLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [CoClass(typeof(AtlasPortConfigClass))]
+    [Guid("2E49BF64-B006-4CF8-AC8A-A3C407D61D56")]
+    [ComImport]
+    public interface AtlasPortConfig : IAtlasPortConfig2
+    {
+    }
+
     /// <summary>
     /// Port configuration class; port ids are 16-bit handles returned by Add and passed to every
     /// per-port call.

@@ -343,7 +343,7 @@ namespace AtlasServerLib
         /// results back into the caller's array, which must already be allocated.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void AuthorizedModels([Out()] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex=0, SizeConst=256)] byte[] modelArray);
+        void AuthorizedModels([Out()] [MarshalAs(UnmanagedType.LPArray, SizeConst=256)] byte[] modelArray);
     }
     
     [ComImportAttribute()]
@@ -459,6 +459,20 @@ namespace AtlasServerLib
     /// </summary>
     [ComVisibleAttribute(false)]
     public delegate void IAtlasServerEvents_TextMessageEventHandler([MarshalAs(UnmanagedType.BStr)] string Message);
+    
+    /// <summary>
+    /// The managed face of the server's events. The runtime builds the provider named here, passing
+    /// it the server object, and calls that provider's event accessors.
+    /// </summary>
+    [ComEventInterfaceAttribute(typeof(IAtlasServerEvents), typeof(IAtlasServerEvents_EventProvider))]
+    [ComVisibleAttribute(false)]
+    public interface IAtlasServerEvents_Event
+    {
+        
+        event IAtlasServerEvents_ServerEventEventHandler ServerEvent;
+        
+        event IAtlasServerEvents_TextMessageEventHandler TextMessage;
+    }
     
     [ComImportAttribute()]
     [GuidAttribute("73E7048F-EED3-11D3-A096-00805F9B0C38")]

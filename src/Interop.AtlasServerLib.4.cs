@@ -30,6 +30,13 @@ namespace AtlasServerLib
     }
 
     [ComImportAttribute]
+    [CoClassAttribute(typeof(ThreadTraceSnapshotClass))]
+    [GuidAttribute("C6DE491A-3804-41EB-B60A-996AEBD4328B")]
+    public interface ThreadTraceSnapshot : IThreadTraceSnapshot
+    {
+    }
+
+    [ComImportAttribute]
     [GuidAttribute("A2F017B6-F0B8-4B7D-90F9-D84D3961AABF")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]

@@ -4,6 +4,13 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+	[CoClass(typeof(AtlasResourcesClass))]
+	[Guid("73E70483-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasResources : IAtlasResources
+	{
+	}
+	
 	/// <summary>
 	/// This is a runtime-callable wrapper with no managed body. Every extern with InternalCall is
 	/// routed by the runtime to the COM object identified by the Guid below, so the Guid must match
@@ -143,6 +150,13 @@ using System.Runtime.InteropServices;
 		public virtual extern AtlasMobileIdent GetIAtlasMobileIdent();
 	}
 	
+	[CoClass(typeof(AtlasSecurityClass))]
+	[Guid("73E7048C-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasSecurity : IAtlasSecurity
+	{
+	}
+	
 	/// <summary>
 	/// Here ClassInterface 0 means no class interface is generated, so the object is reached only
 	/// through the listed COM interfaces. The same applies to every coclass in this file.
@@ -159,7 +173,14 @@ using System.Runtime.InteropServices;
 		/// shorter array does not match the native side.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void AuthorizedModels([Out][MarshalAs(UnmanagedType.LPArray, SizeParamIndex=0, SizeConst=256)] byte[] modelArray);
+		public virtual extern void AuthorizedModels([Out][MarshalAs(UnmanagedType.LPArray, SizeConst=256)] byte[] modelArray);
+	}
+	
+	[CoClass(typeof(AtlasServerClass))]
+	[Guid("73E7048D-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasServer : IAtlasServer, IAtlasServerEvents_Event
+	{
 	}
 	
 	/// <summary>
@@ -261,7 +282,17 @@ using System.Runtime.InteropServices;
 		/// interface it needs.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void GetThreadSnapshot([MarshalAs(UnmanagedType.IUnknown)] out object pUnkSnapshot);
+		public virtual extern void GetThreadSnapshot([MarshalAs(UnmanagedType.IUnknown)] out object pUnkSnapshot);		[method: MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern event IAtlasServerEvents_ServerEventEventHandler ServerEvent;
+		[method: MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern event IAtlasServerEvents_TextMessageEventHandler TextMessage;
+	}
+	
+	[CoClass(typeof(AtlasServerFactoryClass))]
+	[Guid("73E70482-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasServerFactory : IAtlasServerFactory
+	{
 	}
 	
 	[Guid("73E70495-EED3-11D3-A096-00805F9B0C38")]
@@ -284,6 +315,13 @@ using System.Runtime.InteropServices;
 		public virtual extern void RemoveComponent([In] short ObjectId);
 	}
 	
+	[CoClass(typeof(AtlasServerListClientsClass))]
+	[Guid("73E70485-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasServerListClients : IAtlasListClients
+	{
+	}
+	
 	[ClassInterface((short) 0)]
 	[Guid("73E70497-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
@@ -298,6 +336,13 @@ using System.Runtime.InteropServices;
 		public virtual extern short GetListIdFromIndex([In] short Index);
 	}
 	
+	[CoClass(typeof(AtlasServerListKeysClass))]
+	[Guid("73E70486-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasServerListKeys : IAtlasListKeys
+	{
+	}
+	
 	[ClassInterface((short) 0)]
 	[Guid("73E70498-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
@@ -306,6 +351,13 @@ using System.Runtime.InteropServices;
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern short GetListIdFromIndex([In] short Index);
+	}
+	
+	[CoClass(typeof(AtlasServerListScriptObjectsClass))]
+	[Guid("73E70488-EED3-11D3-A096-00805F9B0C38")]
+	[ComImport]
+	public interface AtlasServerListScriptObjects : IAtlasListScriptObjects
+	{
 	}
 	
 	[ClassInterface((short) 0)]
