@@ -6,6 +6,7 @@ namespace AtlasServerStandIn
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Reflection;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
@@ -23,15 +24,33 @@ namespace AtlasServerStandIn
             internal int ProcessId;
         }
 
-        readonly object gate = new object();
+        internal const int REGDB_E_CLASSNOTREG = unchecked((int)0x80040154);
+
+        /// <summary>A phone plugged into a serial port, by the port's name.</summary>
+        internal sealed class AttachedPhone
+        {
+            internal uint Esn;
+            internal int Model;
+        }
+
+        /// <summary>The one lock over all of the stand-in's state.</summary>
+        internal readonly object Gate = new object();
         readonly List<Client> clients = new List<Client>();
         readonly StandInConnectionPoint connectionPoint;
+        internal readonly StandInPortConfig PortConfig;
+        internal readonly StandInResources Resources;
+        internal readonly Dictionary<string, AttachedPhone> Attached = new Dictionary<string, AttachedPhone>();
+        /// <summary>The list of active objects, by object id.</summary>
+        internal readonly SortedDictionary<short, StandInComponent> Objects = new SortedDictionary<short, StandInComponent>();
+        List<PortEntry> savedConfiguration;
         bool running = true;
-        short lastClientId;
+        short lastClientId, lastObjectId;
 
         StandInServer()
         {
             connectionPoint = new StandInConnectionPoint(this);
+            PortConfig = new StandInPortConfig(this);
+            Resources = new StandInResources(this);
         }
 
         /// <summary>
@@ -45,9 +64,50 @@ namespace AtlasServerStandIn
                 .GetField("hashtable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             lock (table)
             {
-                table[typeof(AtlasServerClass)] = new ObjectCreationDelegate(aggregator => Marshal.GetIUnknownForObject(server));
+                table[typeof(AtlasServerClass)] = Creation(() => server);
+                table[typeof(AtlasPortConfigClass)] = Creation(() => server.PortConfig);
+                table[typeof(AtlasResourcesClass)] = Creation(() => server.Resources);
+                table[typeof(AtlasServerFactoryClass)] = Creation(() => server.Resources);
             }
             return server;
+        }
+
+        static ObjectCreationDelegate Creation(Func<object> create) => aggregator => Marshal.GetIUnknownForObject(create());
+
+        /// <summary>
+        /// Stands for plugging a phone into a serial port. The phone appears when that port next
+        /// starts.
+        /// </summary>
+        public void AttachPhone(string portName, uint esn, int model)
+        {
+            lock (Gate) Attached[portName] = new AttachedPhone { Esn = esn, Model = model };
+        }
+
+        internal PortEntry Port(short PortId)
+        {
+            if (!PortConfig.Ports.TryGetValue(PortId, out PortEntry port))
+                throw new ArgumentException("No port has this id.", nameof(PortId));
+            return port;
+        }
+
+        internal StandInComponent Object(short ObjectId)
+        {
+            if (!Objects.TryGetValue(ObjectId, out StandInComponent component))
+                throw new ArgumentException("No active object has this id.", nameof(ObjectId));
+            return component;
+        }
+
+        internal void List(StandInComponent component)
+        {
+            component.ObjectId = ++lastObjectId;
+            Objects.Add(component.ObjectId, component);
+        }
+
+        internal void Unlist(short ObjectId, bool stop)
+        {
+            StandInComponent component = Object(ObjectId);
+            if (stop) component.Stop();
+            Objects.Remove(ObjectId);
         }
 
         #region IAtlasServer
@@ -55,20 +115,20 @@ namespace AtlasServerStandIn
         public void WaitForServerRunning(int nMillSeconds = 0)
         {
             DateTime deadline = DateTime.UtcNow.AddMilliseconds(nMillSeconds);
-            lock (gate)
+            lock (Gate)
             {
                 while (!running)
                 {
                     TimeSpan left = deadline - DateTime.UtcNow;
                     if (left <= TimeSpan.Zero) throw new COMException("The server is not running.", E_FAIL);
-                    Monitor.Wait(gate, left);
+                    Monitor.Wait(Gate, left);
                 }
             }
         }
 
         public short ClientRegister(string ClientName, string MachineName, int ProcessId, int bShowOnClientListView)
         {
-            lock (gate)
+            lock (Gate)
             {
                 Client client = new Client { Id = ++lastClientId, Name = ClientName, Machine = MachineName, ProcessId = ProcessId };
                 clients.Add(client);
@@ -78,16 +138,38 @@ namespace AtlasServerStandIn
 
         public void ClientUnregister(short ClientInstanceId)
         {
-            lock (gate)
+            lock (Gate)
             {
                 if (clients.RemoveAll(c => c.Id == ClientInstanceId) == 0)
                     throw new ArgumentException("No client has this instance id.", nameof(ClientInstanceId));
             }
         }
 
-        public IAtlasComponent ComponentCreate(string ClassName, short PortId, out short ActiveObjectListId) => throw new NotImplementedException();
+        public IAtlasComponent ComponentCreate(string ClassName, short PortId, out short ActiveObjectListId)
+        {
+            lock (Gate)
+            {
+                PortEntry port = Port(PortId);
+                StandInComponent component;
+                if (ClassName == typeof(StandInPort).FullName)
+                    component = new StandInPort(this, PortId);
+                else if (ClassName == typeof(StandInPhone).FullName)
+                {
+                    Attached.TryGetValue(port.Name, out AttachedPhone attached);
+                    component = new StandInPhone(this, PortId, attached?.Esn ?? 0, attached?.Model ?? 0);
+                }
+                else
+                    throw new COMException("The stand-in has no component class of this name.", REGDB_E_CLASSNOTREG);
+                List(component);
+                ActiveObjectListId = component.ObjectId;
+                return component;
+            }
+        }
 
-        public void ComponentRemove(short ObjectId) => throw new NotImplementedException();
+        public void ComponentRemove(short ObjectId)
+        {
+            lock (Gate) Unlist(ObjectId, true);
+        }
 
         public void RequestServerShutdown()
         {
@@ -100,9 +182,9 @@ namespace AtlasServerStandIn
             foreach (IAtlasServerEvents sink in connectionPoint.Sinks) sink.TextMessage(Message);
         }
 
-        public AtlasResources GetIAtlasResources() => throw new NotImplementedException();
+        public AtlasResources GetIAtlasResources() => Resources;
 
-        public object get_Phone(short PortId) => throw new NotImplementedException();
+        public object get_Phone(short PortId) => Resources.GetPhoneByPortId(PortId);
 
         public AtlasSecurity GetIAtlasSecurity() => throw new NotImplementedException();
 
@@ -123,16 +205,16 @@ namespace AtlasServerStandIn
 
         public void Start()
         {
-            lock (gate)
+            lock (Gate)
             {
                 running = true;
-                Monitor.PulseAll(gate);
+                Monitor.PulseAll(Gate);
             }
         }
 
         public void Stop()
         {
-            lock (gate) running = false;
+            lock (Gate) running = false;
         }
 
         public int TestComponent(enTestComponent TestNumber, int TestData)
@@ -149,9 +231,31 @@ namespace AtlasServerStandIn
 
         #region IAtlasServerInternal
 
-        public void ConfigurationLoad() => throw new NotImplementedException();
+        /// <summary>
+        /// Puts the saved copy of the port configuration back: ports added since are removed, and
+        /// removed ones return, stopped.
+        /// </summary>
+        public void ConfigurationLoad()
+        {
+            lock (Gate)
+            {
+                if (savedConfiguration == null) throw new COMException("No configuration was saved.", E_FAIL);
+                foreach (short id in PortConfig.Ports.Keys.Where(id => !savedConfiguration.Any(p => p.Id == id)).ToList())
+                    PortConfig.Remove(id);
+                foreach (PortEntry saved in savedConfiguration)
+                {
+                    PortEntry port = saved.Copy();
+                    port.Running = PortConfig.Ports.TryGetValue(port.Id, out PortEntry current) && current.Running;
+                    PortConfig.Ports[port.Id] = port;
+                }
+            }
+        }
 
-        public void ConfigurationSave() => throw new NotImplementedException();
+        /// <summary>Keeps a copy of the port configuration.</summary>
+        public void ConfigurationSave()
+        {
+            lock (Gate) savedConfiguration = PortConfig.Ports.Values.Select(p => p.Copy()).ToList();
+        }
 
         public void RequestEvent(enServerEvent Event, short PortId, short Data)
         {
