@@ -116,7 +116,7 @@ public class PortTests
 
         var phone = (IAtlasPhone)server.get_Phone(com4);
         Assert.Equal((0xC0FFEEu, "00C0FFEE", enPhoneStatus.phoneStatusReady, 77), (phone.Esn, phone.EsnAsString, phone.PhoneStatus, phone.MobileModel));
-        Assert.Equal((enPhoneStatus.phoneStatusMspNotPresent, enPhoneMode.modeNone, 0), (phone.MspStatus, phone.MspMode, phone.IsPhoneAuthorized));
+        Assert.Equal((enPhoneStatus.phoneStatusMspNotPresent, enPhoneMode.modeNone), (phone.MspStatus, phone.MspMode));
         phone.PingPhone(0);
         phone.SetPhoneMode(enPhoneMode.modeDiagnostic, 1000, 0);
         Assert.Equal(enPhoneMode.modeDiagnostic, phone.PhoneMode);

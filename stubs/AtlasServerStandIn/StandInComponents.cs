@@ -48,9 +48,15 @@ namespace AtlasServerStandIn
         public int TestComponent(enTestComponent TestNumber, int TestData) =>
             TestNumber == enTestComponent.testInstanceId ? ObjectId : TestData;
 
-        public void ThreadProcedure(short ThreadIndex) => throw new NotImplementedException();
+        /// <summary>Runs until the component stops.</summary>
+        public void ThreadProcedure(short ThreadIndex)
+        {
+            lock (Server.Gate)
+                while (Running) Monitor.Wait(Server.Gate);
+        }
 
-        public void TimerProcedure(short TimerIndex, int TimeSinceLastCall) => throw new NotImplementedException();
+        /// <summary>A stand-in component has no periodic work of its own.</summary>
+        public void TimerProcedure(short TimerIndex, int TimeSinceLastCall) { }
     }
 
     /// <summary>The port object of a running port.</summary>

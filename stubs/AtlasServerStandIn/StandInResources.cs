@@ -1,5 +1,5 @@
-// Stand-in for the native server's resources and component factory: lookups over the stand-in's
-// list of active objects, and the enumerators that hand them out.
+// Stand-in for the native server's resources: lookups over the stand-in's list of active objects,
+// and the enumerators that hand them out.
 namespace AtlasServerStandIn
 {
     using System;
@@ -7,7 +7,7 @@ namespace AtlasServerStandIn
     using System.Linq;
     using AtlasServerLib;
 
-    internal sealed class StandInResources : AtlasResources, IAtlasResources2, AtlasServerFactory
+    internal sealed class StandInResources : AtlasResources, IAtlasResources2
     {
         readonly StandInServer server;
 
@@ -122,12 +122,7 @@ namespace AtlasServerStandIn
             lock (server.Gate) server.Unlist(ObjectId, bCallStop != 0);
         }
 
-        public AtlasMobileIdent GetIAtlasMobileIdent() => throw new NotImplementedException();
-
-        public IAtlasComponent CreateComponent(string ClassName, short PortId, out short pObjectId) =>
-            server.ComponentCreate(ClassName, PortId, out pObjectId);
-
-        public void RemoveComponent(short ObjectId) => server.ComponentRemove(ObjectId);
+        public AtlasMobileIdent GetIAtlasMobileIdent() => server.MobileIdent;
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ namespace AtlasServerStandIn
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Diagnostics;
     using System.Linq;
     using System.Reflection;
     using System.Runtime.InteropServices;
@@ -39,6 +40,13 @@ namespace AtlasServerStandIn
         readonly StandInConnectionPoint connectionPoint;
         internal readonly StandInPortConfig PortConfig;
         internal readonly StandInResources Resources;
+        readonly StandInSecurity security = new StandInSecurity();
+        readonly StandInEmptyList keyList = new StandInEmptyList(), scriptObjectList = new StandInEmptyList();
+        readonly StandInClientList clientList;
+        readonly StandInFactory factory;
+        internal readonly StandInMobileIdent MobileIdent;
+        /// <summary>The threads and timers running now, by their names.</summary>
+        readonly List<Worker> workers = new List<Worker>();
         internal readonly Dictionary<string, AttachedPhone> Attached = new Dictionary<string, AttachedPhone>();
         /// <summary>The list of active objects, by object id.</summary>
         internal readonly SortedDictionary<short, StandInComponent> Objects = new SortedDictionary<short, StandInComponent>();
@@ -51,6 +59,18 @@ namespace AtlasServerStandIn
             connectionPoint = new StandInConnectionPoint(this);
             PortConfig = new StandInPortConfig(this);
             Resources = new StandInResources(this);
+            clientList = new StandInClientList(this);
+            factory = new StandInFactory(this);
+            MobileIdent = new StandInMobileIdent(this);
+        }
+
+        /// <summary>A thread or timer that the server runs for a component.</summary>
+        sealed class Worker
+        {
+            internal string Name;
+            internal short Index;
+            internal IAtlasComponent Component;
+            internal Timer Timer;
         }
 
         /// <summary>
@@ -67,7 +87,13 @@ namespace AtlasServerStandIn
                 table[typeof(AtlasServerClass)] = Creation(() => server);
                 table[typeof(AtlasPortConfigClass)] = Creation(() => server.PortConfig);
                 table[typeof(AtlasResourcesClass)] = Creation(() => server.Resources);
-                table[typeof(AtlasServerFactoryClass)] = Creation(() => server.Resources);
+                table[typeof(AtlasServerFactoryClass)] = Creation(() => server.factory);
+                table[typeof(AtlasSecurityClass)] = Creation(() => server.security);
+                table[typeof(AtlasMobileIdentClass)] = Creation(() => server.MobileIdent);
+                table[typeof(AtlasServerListClientsClass)] = Creation(() => server.clientList);
+                table[typeof(AtlasServerListKeysClass)] = Creation(() => server.keyList);
+                table[typeof(AtlasServerListScriptObjectsClass)] = Creation(() => server.scriptObjectList);
+                table[typeof(ThreadTraceSnapshotClass)] = Creation(() => new StandInSnapshot());
             }
             return server;
         }
@@ -81,6 +107,16 @@ namespace AtlasServerStandIn
         public void AttachPhone(string portName, uint esn, int model)
         {
             lock (Gate) Attached[portName] = new AttachedPhone { Esn = esn, Model = model };
+        }
+
+        /// <summary>The instance id of the client registered Index-th among those still registered.</summary>
+        internal short ClientIdAt(short Index)
+        {
+            lock (Gate)
+            {
+                if (Index < 0 || Index >= clients.Count) throw new ArgumentException("No client is at this index.", nameof(Index));
+                return clients[Index].Id;
+            }
         }
 
         internal PortEntry Port(short PortId)
@@ -186,13 +222,13 @@ namespace AtlasServerStandIn
 
         public object get_Phone(short PortId) => Resources.GetPhoneByPortId(PortId);
 
-        public AtlasSecurity GetIAtlasSecurity() => throw new NotImplementedException();
+        public AtlasSecurity GetIAtlasSecurity() => security;
 
         #endregion
 
         #region IAtlasComponent
 
-        public string Authenticate(string InValue) => throw new NotImplementedException();
+        public string Authenticate(string InValue) => throw new UnauthorizedAccessException("The stand-in authorizes nothing.");
 
         public void GetVersion(out short VersionMajor, out short VersionMinor, out short VersionRevision, out short VersionBuild)
         {
@@ -214,7 +250,11 @@ namespace AtlasServerStandIn
 
         public void Stop()
         {
-            lock (Gate) running = false;
+            lock (Gate)
+            {
+                running = false;
+                Monitor.PulseAll(Gate);
+            }
         }
 
         public int TestComponent(enTestComponent TestNumber, int TestData)
@@ -223,9 +263,15 @@ namespace AtlasServerStandIn
             return TestData;
         }
 
-        public void ThreadProcedure(short ThreadIndex) => throw new NotImplementedException();
+        /// <summary>Runs until the server stops.</summary>
+        public void ThreadProcedure(short ThreadIndex)
+        {
+            lock (Gate)
+                while (running) Monitor.Wait(Gate);
+        }
 
-        public void TimerProcedure(short TimerIndex, int TimeSinceLastCall) => throw new NotImplementedException();
+        /// <summary>The stand-in server has no periodic work of its own.</summary>
+        public void TimerProcedure(short TimerIndex, int TimeSinceLastCall) { }
 
         #endregion
 
@@ -262,17 +308,75 @@ namespace AtlasServerStandIn
             foreach (IAtlasServerEvents sink in connectionPoint.Sinks) sink.ServerEvent(Event, PortId, Data);
         }
 
-        public void ThreadStart(short ComponentInstanceId, short ThreadIndex) => throw new NotImplementedException();
+        /// <summary>Calls the component's ThreadProcedure on a thread of its own.</summary>
+        public void ThreadStart(short ComponentInstanceId, short ThreadIndex)
+        {
+            lock (Gate)
+            {
+                StandInComponent component = Object(ComponentInstanceId);
+                Worker worker = new Worker { Name = $"thread {ComponentInstanceId}.{ThreadIndex}", Index = ThreadIndex, Component = component };
+                workers.Add(worker);
+                new Thread(() =>
+                {
+                    try { component.ThreadProcedure(ThreadIndex); }
+                    finally { lock (Gate) workers.Remove(worker); }
+                }) { Name = worker.Name, IsBackground = true }.Start();
+            }
+        }
 
-        public void TimerStart(short TimerIndex, int IntervalMilliseconds, IAtlasComponent pComp) => throw new NotImplementedException();
+        /// <summary>
+        /// Calls pComp.TimerProcedure each interval, with the milliseconds since the last call, until
+        /// TimerStop. The timer is named after the id that the component reports for testInstanceId.
+        /// </summary>
+        public void TimerStart(short TimerIndex, int IntervalMilliseconds, IAtlasComponent pComp)
+        {
+            int id = pComp.TestComponent(enTestComponent.testInstanceId, 0);
+            Worker worker = new Worker { Name = $"timer {id}.{TimerIndex}", Index = TimerIndex, Component = pComp };
+            Stopwatch sinceLastCall = Stopwatch.StartNew();
+            lock (Gate)
+            {
+                workers.Add(worker);
+                // One call at a time, so that each gets the time since the one before.
+                worker.Timer = new Timer(state =>
+                {
+                    lock (worker)
+                    {
+                        int elapsed = (int)sinceLastCall.ElapsedMilliseconds;
+                        sinceLastCall.Restart();
+                        pComp.TimerProcedure(TimerIndex, elapsed);
+                    }
+                }, null, IntervalMilliseconds, IntervalMilliseconds);
+            }
+        }
 
-        public void TimerStop(short TimerIndex, IAtlasComponent pComp) => throw new NotImplementedException();
+        public void TimerStop(short TimerIndex, IAtlasComponent pComp)
+        {
+            lock (Gate)
+            {
+                Worker worker = workers.FirstOrDefault(w => w.Timer != null && w.Index == TimerIndex && w.Component == pComp)
+                    ?? throw new ArgumentException("No timer runs with this index and component.", nameof(TimerIndex));
+                worker.Timer.Dispose();
+                workers.Remove(worker);
+            }
+        }
 
-        public int IsPhoneAuthorized(short PortId) => throw new NotImplementedException();
+        /// <summary>The stand-in authorizes no phone.</summary>
+        public int IsPhoneAuthorized(short PortId)
+        {
+            lock (Gate) Port(PortId);
+            return 0;
+        }
 
         #endregion
 
-        public void GetThreadSnapshot(out object pUnkSnapshot) => throw new NotImplementedException();
+        /// <summary>A new snapshot that names each thread and timer running now.</summary>
+        public void GetThreadSnapshot(out object pUnkSnapshot)
+        {
+            StandInSnapshot snapshot = new StandInSnapshot();
+            lock (Gate)
+                foreach (Worker worker in workers) snapshot.AddThread(0, worker.Name);
+            pUnkSnapshot = snapshot;
+        }
 
         #region IConnectionPointContainer
 
