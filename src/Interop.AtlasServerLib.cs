@@ -282,7 +282,8 @@ using System.Runtime.InteropServices;
 		/// interface it needs.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void GetThreadSnapshot([MarshalAs(UnmanagedType.IUnknown)] out object pUnkSnapshot);		[method: MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void GetThreadSnapshot([MarshalAs(UnmanagedType.IUnknown)] out object pUnkSnapshot);
+		[method: MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern event IAtlasServerEvents_ServerEventEventHandler ServerEvent;
 		[method: MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern event IAtlasServerEvents_TextMessageEventHandler TextMessage;
