@@ -90,7 +90,7 @@ namespace AtlasServerStandIn
                 if (!open) throw new COMException("The port is not open.", StandInServer.E_FAIL);
         }
 
-        public enPhoneMode Mode { get; private set; }
+        internal enPhoneMode Mode { get; private set; }
 
         public void SetPortMode(enPhoneMode mode) => Mode = mode;
 

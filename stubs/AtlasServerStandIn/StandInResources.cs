@@ -34,11 +34,11 @@ namespace AtlasServerStandIn
             }
         }
 
-        short Enumerate(IEnumerable<StandInComponent> items, out StandInEnum e)
+        short Enumerate(IEnumerable<object> items, out StandInEnum e)
         {
             lock (server.Gate)
             {
-                e = new StandInEnum(items.Cast<object>());
+                e = new StandInEnum(items);
                 return (short)e.Count;
             }
         }
@@ -76,12 +76,9 @@ namespace AtlasServerStandIn
 
         public short GetHandles(enComponentCat type, out IEnumAtlasHandles ppHandles)
         {
-            lock (server.Gate)
-            {
-                StandInEnum e = new StandInEnum(Of(type).Select(o => (object)o.ObjectId));
-                ppHandles = e;
-                return (short)e.Count;
-            }
+            short count = Enumerate(Of(type).Select(o => (object)o.ObjectId), out StandInEnum e);
+            ppHandles = e;
+            return count;
         }
 
         public IAtlasPhone GetPhone(short hd) => Object<IAtlasPhone>(hd);
