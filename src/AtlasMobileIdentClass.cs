@@ -32,7 +32,7 @@ namespace AtlasServerLib
         /// actually returned and may be fewer.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void CoBulkStructCopy([In] uint iStart, [In] uint nEntries, [ComAliasName("AtlasServerLib.MobileId")] out MobileId pIDs, out uint pnFetched, [In] uint copyFlags);
+        public virtual extern void CoBulkStructCopy([In] uint iStart, [In] uint nEntries, [Out, ComAliasName("AtlasServerLib.MobileId"), MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] MobileId[] pIDs, out uint pnFetched, [In] uint copyFlags);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void GetFlashPrgDescList([ComAliasName("AtlasServerLib.StringVector")] out StringVector pList);
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -457,7 +457,7 @@ using System.Runtime.InteropServices;
 		/// server actually filled, which may be fewer than requested.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void CoBulkStructCopy([In] uint iStart, [In] uint nEntries, [ComAliasName("AtlasServerLib.MobileId")] out MobileId pIDs, out uint pnFetched, [In] uint copyFlags);
+		void CoBulkStructCopy([In] uint iStart, [In] uint nEntries, [Out][ComAliasName("AtlasServerLib.MobileId")][MarshalAs(UnmanagedType.LPArray, SizeParamIndex=1)] MobileId[] pIDs, out uint pnFetched, [In] uint copyFlags);
 		/// <summary>
 		/// The list is returned as a StringVector value type filled in by the server.
 		/// </summary>

@@ -126,9 +126,10 @@ public class ServiceTests
         ident.GetDeviceMobileId(77, 0xF00D, 0, out MobileId id);
         Assert.Equal((77u, "0000F00D", 11u, IntPtr.Zero), (id.nID, id.Name, id.msmType, id.pESN));
         Assert.Throws<ArgumentException>(() => ident.GetDeviceMobileId(77, 0xABC, 0, out _));
-        ident.CoBulkStructCopy(1, 1, out MobileId second, out uint fetched, 0);
-        Assert.Equal((1u, 11u), (fetched, second.msmType));
-        ident.CoBulkStructCopy(2, 1, out _, out fetched, 0);
+        MobileId[] ids = new MobileId[3];
+        ident.CoBulkStructCopy(0, 3, ids, out uint fetched, 0);
+        Assert.Equal((2u, 9u, 11u), (fetched, ids[0].msmType, ids[1].msmType));
+        ident.CoBulkStructCopy(2, 1, ids, out fetched, 0);
         Assert.Equal(0u, fetched);
 
         ident.GetFlashPrgDescList(out StringVector list);

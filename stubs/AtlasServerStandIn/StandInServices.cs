@@ -37,15 +37,14 @@ namespace AtlasServerStandIn
                     ?? throw new ArgumentException("No attached phone has this ESN.", nameof(Esn)), extMobileId);
         }
 
-        /// <summary>Copies the MobileId at iStart in the list of attached phones; its nID is that position.</summary>
-        public void CoBulkStructCopy(uint iStart, uint nEntries, out MobileId pIDs, out uint pnFetched, uint copyFlags)
+        /// <summary>Copies up to nEntries MobileIds from iStart in the list of attached phones; each nID is its position.</summary>
+        public void CoBulkStructCopy(uint iStart, uint nEntries, MobileId[] pIDs, out uint pnFetched, uint copyFlags)
         {
             lock (Server.Gate)
             {
                 List<StandInServer.AttachedPhone> phones = Server.Attached.Values.ToList();
-                pIDs = default(MobileId);
-                pnFetched = nEntries > 0 && iStart < phones.Count ? 1u : 0u;
-                if (pnFetched == 1) pIDs = Of(phones[(int)iStart], iStart);
+                pnFetched = iStart < phones.Count ? Math.Min(nEntries, (uint)phones.Count - iStart) : 0u;
+                for (uint i = 0; i < pnFetched; i++) pIDs[i] = Of(phones[(int)(iStart + i)], iStart + i);
             }
         }
 
