@@ -15,7 +15,7 @@ namespace AtlasServerLib
     /// Creatable COM class; each call is forwarded by the runtime to the native object through the
     /// listed interfaces.
     /// </summary>
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("3F7AB888-8B55-46B7-A99B-E61BE0BA6214")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]

@@ -8,7 +8,7 @@ namespace AtlasServerLib
     /// ComConversionLoss marks that part of the type library could not be expressed exactly in
     /// managed form, which here includes the feature mask pointer.
     /// </summary>
-    [ComImport, Guid("73E70489-EED3-11D3-A096-00805F9B0C38"), ComConversionLoss, InterfaceType((short) 1)]
+    [ComImport, Guid("73E70489-EED3-11D3-A096-00805F9B0C38"), ComConversionLoss, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAtlasPhone
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace AtlasServerLib
     /// <summary>
     /// The vtable is bound by member order, so members must keep the order declared here.
     /// </summary>
-    [ComImport, Guid("73E7048A-EED3-11D3-A096-00805F9B0C38"), InterfaceType((short) 1)]
+    [ComImport, Guid("73E7048A-EED3-11D3-A096-00805F9B0C38"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAtlasPhoneModule
     {
         /// <summary>

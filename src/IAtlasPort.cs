@@ -4,10 +4,10 @@ namespace AtlasServerLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// InterfaceType 1 is ComInterfaceType.InterfaceIsIUnknown, so calls go through the vtable in
+    /// The interface is IUnknown-based, so calls go through the vtable in
     /// declaration order; reordering or inserting members here shifts every slot after it.
     /// </summary>
-    [ComImport, Guid("73E7048B-EED3-11D3-A096-00805F9B0C38"), InterfaceType((short) 1)]
+    [ComImport, Guid("73E7048B-EED3-11D3-A096-00805F9B0C38"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAtlasPort
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -7,7 +7,7 @@ namespace AtlasServerLib
     /// Port ids are 16-bit shorts throughout, and the same id passed to the other calls addresses
     /// the same port.
     /// </summary>
-    [ComImport, Guid("73E70487-EED3-11D3-A096-00805F9B0C38"), InterfaceType((short) 1)]
+    [ComImport, Guid("73E70487-EED3-11D3-A096-00805F9B0C38"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAtlasPortConfig
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace AtlasServerLib
     /// This interface derives from IAtlasPortConfig, so its vtable repeats every base member first.
     /// The new redeclarations must stay in exactly the base order for the later slots to line up.
     /// </summary>
-    [ComImport, InterfaceType((short) 1), Guid("2E49BF64-B006-4CF8-AC8A-A3C407D61D56")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("2E49BF64-B006-4CF8-AC8A-A3C407D61D56")]
     public interface IAtlasPortConfig2 : IAtlasPortConfig
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -16,7 +16,7 @@ using System.Runtime.InteropServices;
 	/// routed by the runtime to the COM object identified by the Guid below, so the Guid must match
 	/// the registered class.
 	/// </summary>
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("73E70493-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	
@@ -158,10 +158,10 @@ using System.Runtime.InteropServices;
 	}
 	
 	/// <summary>
-	/// Here ClassInterface 0 means no class interface is generated, so the object is reached only
+	/// ClassInterfaceType.None means no class interface is generated, so the object is reached only
 	/// through the listed COM interfaces. The same applies to every coclass in this file.
 	/// </summary>
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("73E70494-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	
@@ -189,11 +189,11 @@ using System.Runtime.InteropServices;
 	/// wiring IAtlasServerEvents_Event subscriptions to the server's connection point, so no server
 	/// events arrive.
 	/// </summary>
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("73E70492-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	[ComSourceInterfaces("AtlasServerLib.IAtlasServerEvents\0\0")]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	
 	public class AtlasServerClass : IAtlasServer, AtlasServer, IAtlasServerEvents_Event, IAtlasComponent, IAtlasServerInternal, IThreadDebug
 	{
@@ -297,7 +297,7 @@ using System.Runtime.InteropServices;
 	}
 	
 	[Guid("73E70495-EED3-11D3-A096-00805F9B0C38")]
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[ComImport]
 	
 	public class AtlasServerFactoryClass : IAtlasServerFactory, AtlasServerFactory
@@ -323,7 +323,7 @@ using System.Runtime.InteropServices;
 	{
 	}
 	
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("73E70497-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	
@@ -344,7 +344,7 @@ using System.Runtime.InteropServices;
 	{
 	}
 	
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("73E70498-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	
@@ -361,7 +361,7 @@ using System.Runtime.InteropServices;
 	{
 	}
 	
-	[ClassInterface((short) 0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("73E7049A-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	
@@ -376,7 +376,7 @@ using System.Runtime.InteropServices;
 	/// the server's interface exactly; reordering, inserting or removing a member shifts every
 	/// later slot and calls the wrong method.
 	/// </summary>
-	[InterfaceType(1)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("73E7047A-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	public interface IAtlasComponent
@@ -412,14 +412,14 @@ using System.Runtime.InteropServices;
 	
 	[Guid("73E70485-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
-	[InterfaceType(1)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IAtlasListClients
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		short GetListIdFromIndex([In] short Index);
 	}
 
-	[InterfaceType(1)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[ComImport]
 	[Guid("73E70486-EED3-11D3-A096-00805F9B0C38")]
 	public interface IAtlasListKeys
@@ -428,7 +428,7 @@ using System.Runtime.InteropServices;
 		short GetListIdFromIndex([In] short Index);
 	}
 	
-	[InterfaceType(1)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("73E70488-EED3-11D3-A096-00805F9B0C38")]
 	[ComImport]
 	public interface IAtlasListScriptObjects
@@ -441,7 +441,7 @@ using System.Runtime.InteropServices;
 	/// This interface has a different Guid family from the rest of the library but still binds by
 	/// vtable order, so its member order must not change.
 	/// </summary>
-	[InterfaceType(1)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("09002195-53AB-47A7-84D9-C6246C5C08E8")]
 	[ComImport]
 	public interface IAtlasMobileIdent
