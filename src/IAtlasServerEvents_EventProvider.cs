@@ -30,11 +30,10 @@ namespace AtlasServerLib
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPLocal = null;
-            // Identifies the source interface whose connection point is looked up; changing these
-            // bytes would bind to a different event interface.
-            Guid myGuid = new Guid(new byte[] { 144, 4, 231, 115, 211, 238, 211, 17, 160, 150, 0, 128, 95, 155, 12, 56 });
+            // Identifies the source interface whose connection point is looked up.
+            Guid myGuid = typeof(IAtlasServerEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref myGuid, out pCPLocal);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCPLocal;
+            m_ConnectionPoint = pCPLocal;
             // The connection point and the sink list are created together and cleared together, so
             // a null connection point means there are no sinks.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -84,8 +83,7 @@ namespace AtlasServerLib
                         {
 							// Delegate equality compares target and method, so a new delegate for
 							// the same method still matches.
-							if (((System.Delegate) ((IAtlasServerEvents_ServerEventEventHandler)eventSink.m_ServerEventDelegate)).Equals(
-								(System.Delegate) ((IAtlasServerEvents_ServerEventEventHandler)eventDelegate)))
+							if (eventSink.m_ServerEventDelegate.Equals(eventDelegate))
 								{
                                 // Modifying the list is allowed here only because the loop breaks
                                 // right after.
@@ -142,8 +140,7 @@ namespace AtlasServerLib
                         IAtlasServerEvents_SinkHelper eventSink = (IAtlasServerEvents_SinkHelper)m_aEventSinkHelpers[index];
                         if (eventSink.m_TextMessageDelegate != null)
                         {
-							if (((System.Delegate) ((IAtlasServerEvents_TextMessageEventHandler)eventSink.m_TextMessageDelegate)).Equals(
-								(System.Delegate) ((IAtlasServerEvents_TextMessageEventHandler)eventDelegate)))
+							if (eventSink.m_TextMessageDelegate.Equals(eventDelegate))
 								{
                                 m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(eventSink.m_dwCookie);
